@@ -11,7 +11,7 @@ public static class Program {
 	static void Main () {
 		Scenes.Register ();
 		SceneManager.LoadScene ("StartScene");
-		Engine.RunFrame ();
+		Frame ();
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			Run (line);
@@ -50,14 +50,21 @@ public static class Program {
 			}
 			return;
 		case "show":
-			Engine.RunFrame ();
+			Frame ();
 			Show ();
 			return;
 		default:
 			Console.WriteLine ("unknown command " + command);
 			break;
 		}
-		Engine.RunFrame ();
+		Frame ();
+	}
+
+	/// <summary>A frame; after a scene load, also the new scene's first frame, as in Unity.</summary>
+	static void Frame () {
+		if (Engine.RunFrame ()) {
+			Engine.RunFrame ();
+		}
 	}
 
 	/// <summary>The newest active object of that name, as drawn lines share one.</summary>

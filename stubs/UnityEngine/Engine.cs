@@ -29,7 +29,8 @@ namespace UnityEngine {
 			scenes.Add ((name, build));
 		}
 
-		public static void RunFrame (float delta = 1f / 60) {
+		/// <summary>Runs one frame; true when it ended by loading a scene.</summary>
+		public static bool RunFrame (float delta = 1f / 60) {
 			Time.deltaTime = delta * Time.timeScale;
 			time += Time.deltaTime;
 			var waiting = nextFrame.ToList ();
@@ -54,10 +55,12 @@ namespace UnityEngine {
 			var ending = endOfFrame.ToList ();
 			endOfFrame.Clear ();
 			ending.ForEach (c => Resume (c.owner, c.routine));
-			if (sceneToLoad != null) {
+			bool loading = sceneToLoad != null;
+			if (loading) {
 				Load (sceneToLoad);
 			}
 			Input.EndFrame ();
+			return loading;
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts () {

@@ -110,12 +110,12 @@ public class WinScript : MonoBehaviour {
 			textDisplayResultShape.color = Color.red;
 		}
 
-		// The best time is kept only for wins inside the limit, and only when lower than the
-		// stored one.
+		// The best time is kept only for wins inside the limit: the first one, then any lower than
+		// the stored one.
 		if (TimeCount.timeOut > 0) {
 			
 
-			if (PlayerPrefs.GetFloat (timeLevel) > resultTime) {
+			if (PlayerPrefs.GetFloat (timeLevel, float.MaxValue) > resultTime) {
 				
 				PlayerPrefs.SetFloat (timeLevel, resultTime);
 				

@@ -156,4 +156,16 @@ public class RuleTests {
 		Assert.Equal (100f, Game.Get ("Menu").transform.position.x);
 		Assert.Equal (100f, Game.Get ("Retry").transform.position.x);
 	}
+
+	[Fact]
+	public void TheBestTimeIsTheFirstWinInsideTheLimitThenAnyFaster () {
+		Game.Start ();
+		Win (3, 12, 1);
+		Assert.Equal (18f, PlayerPrefs.GetFloat ("Level_3_time"));
+		Win (3, 10, 1);
+		Win (3, -1, 1);
+		Assert.Equal (18f, PlayerPrefs.GetFloat ("Level_3_time"));
+		Win (3, 20, 1);
+		Assert.Equal (10f, PlayerPrefs.GetFloat ("Level_3_time"));
+	}
 }

@@ -91,9 +91,7 @@ namespace UnityEngine {
 		public T AddComponent<T> () where T : Component, new () {
 			T component = new T { gameObject = this };
 			components.Add (component);
-			if (inScene) {
-				Engine.Wake (new [] { component });
-			}
+			Engine.Wake (new [] { component });
 			return component;
 		}
 
@@ -193,10 +191,7 @@ namespace UnityEngine {
 		public Quaternion rotation { get; set; }
 		public int childCount => children.Count;
 
-		public Transform parent {
-			get => parentTransform;
-			set => SetParent (value);
-		}
+		public Transform parent => parentTransform;
 
 		public void SetParent (Transform value) {
 			parentTransform?.children.Remove (this);

@@ -21,13 +21,14 @@ public static class Program {
 	/// <summary>Runs one command, and at least one frame.</summary>
 	public static void Run (string command) {
 		string[] words = command.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		string first = words.ElementAtOrDefault (1);
 		switch (words.FirstOrDefault ()) {
 		case "click":
-			Button button = Newest (words [1])?.GetComponent<Button> ();
+			Button button = Newest (first)?.GetComponent<Button> ();
 			if (button != null && button.interactable) {
 				button.onClick.Invoke ();
 			} else {
-				Console.WriteLine ("no pressable button " + words [1]);
+				Console.WriteLine ("no pressable button " + first);
 			}
 			break;
 		case "press":
@@ -42,7 +43,7 @@ public static class Program {
 			break;
 		case "hit":
 		case "enter":
-			Contact (words [0], Newest (words [1]), Newest (words [2]));
+			Contact (words [0], Newest (first), Newest (words.ElementAtOrDefault (2)));
 			break;
 		case "wait":
 			for (float time = 0; time < float.Parse (words [1]); time += 1f / 60) {

@@ -62,7 +62,7 @@ public static class Program {
 	}
 
 	/// <summary>A frame; after a scene load, also the new scene's first frame, as in Unity.</summary>
-	static void Frame () {
+	public static void Frame () {
 		if (Engine.RunFrame ()) {
 			Engine.RunFrame ();
 		}

@@ -43,8 +43,7 @@ static class Game {
 	/// <summary>Loads a scene as LevelManager does and runs its first frame.</summary>
 	public static void Load (string scene) {
 		SceneManager.LoadScene (scene);
-		Engine.RunFrame ();
-		Engine.RunFrame ();
+		Program.Frame ();
 	}
 
 	public static void Play (int level) {

@@ -107,8 +107,13 @@ public class LineCreator : MonoBehaviour {
 				}
 			} else {
 				
-				// Leaving the draw area drops the stroke, as a release does.
+				// Leaving the draw area drops the stroke, as a release does; a line never shown is
+				// destroyed on release here too, so hovering in later draws nothing.
 				FallControl ();
+				if (Input.GetMouseButtonUp (0) && lineGo != null && !lineGo.activeInHierarchy) {
+					Destroy (lineGo);
+					mouseCollider.SetActive (false);
+				}
 			}
 			
 		}

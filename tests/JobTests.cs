@@ -159,6 +159,11 @@ public class JobTests {
 	[Fact]
 	public void Job11_AStrokeBecomesACountedLineThatFalls () {
 		Game.Play (1);
+		// A press and release outside the area, then the pointer moved in unpressed, draws nothing.
+		Game.Do ("press 8 0", "release");
+		Input.SetMouse (new Vector3 (0, 0, 0), false);
+		Program.Frame ();
+		Assert.DoesNotContain (Engine.Objects, o => o.name == "Line(Clone)");
 		Game.DrawLine ();
 		GameObject line = GameObject.Find ("Line(Clone)");
 		Assert.Equal (1, Game.Get<LineCreator> ("LineCreator").lineCount);

@@ -17,7 +17,7 @@ public class MovingLine : MonoBehaviour {
 		// The last body that touched has its velocity set to 1 unit/s to the right every frame,
 		// overriding gravity.
 		if (CollisionObject != null) {
-			CollisionObject.velocity = new Vector3(1f,0,0);
+			CollisionObject.velocity = Vector3.right;
 		}
 
 	}

@@ -11,7 +11,7 @@ public class RedWinLine : MonoBehaviour {
 		if (col.gameObject.name != "Collider") {
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 			TimeCount.isWon = true;
 			col.gameObject.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
 

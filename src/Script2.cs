@@ -10,7 +10,7 @@ public class Script2 : MonoBehaviour {
 		if (col.gameObject.tag == "Player1") {
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 			TimeCount.isWon = true;
 			col.gameObject.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
 

@@ -12,7 +12,7 @@ public class Script5 : MonoBehaviour {
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
 			col.gameObject.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 		} 
 	}
 

@@ -21,7 +21,7 @@ public class Script7 : MonoBehaviour {
 			col.gameObject.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 			print (count);
 		} 
 	}
@@ -35,7 +35,7 @@ public class Script7 : MonoBehaviour {
 			TimeCount.isWon = true;
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 			count = 0;
 		}
 

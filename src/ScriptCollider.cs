@@ -11,7 +11,7 @@ public class ScriptCollider : MonoBehaviour {
 		if (col.gameObject.tag == "Collider1") {
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 
 			TimeCount.isWon = true;
 			print ("now Won");

@@ -13,7 +13,7 @@ public class ScriptCollider2 : MonoBehaviour {
 		if (count == 2) {
 
 			spriteRender = gameObject.GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1.00F, 0.00F, 0.00F, 1.00F);
+			spriteRender.color = Color.red;
 			TimeCount.isWon = true;
 			print ("now Won");
 

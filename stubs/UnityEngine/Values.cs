@@ -32,6 +32,7 @@ namespace UnityEngine {
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator * (Vector3 a, float d) => new Vector3 (a.x * d, a.y * d, a.z * d);
+		public static Vector3 right => new Vector3 (1, 0, 0);
 	}
 
 	/// <summary>Holds Euler angles, each kept in 0..360; no quaternion maths.</summary>

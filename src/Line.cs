@@ -56,12 +56,12 @@ public class Line : MonoBehaviour {
 	{
 		for (int i = points.Count; i > 0; i--) {
 			pointVector = points [i - 1];
-			DrawCollider (pointVector);
+			AddColliderPoint (pointVector);
 		}
 		DrawCollider ();
 
 	}
-	private  void DrawCollider(Vector2 point)
+	private  void AddColliderPoint(Vector2 point)
 	{
 		points.Add(point);
 	}
@@ -72,11 +72,7 @@ public class Line : MonoBehaviour {
 	/// </summary>
 	private void DrawCollider()
 	{
-		int mid;
-
-		mid = points.Count;
-
-		for (int i = 0; i < mid-1; i++) {
+		for (int i = 0; i < points.Count-1; i++) {
 
 			if (i <= (points.Count/2)) {
 				

@@ -19,7 +19,7 @@ public class StarController : MonoBehaviour {
 	string levelNo;
 	string childno;
 
-	Transform TimeStar;
+	Transform star;
 	Transform child;
 
 	public Sprite lockImage;
@@ -116,24 +116,24 @@ public class StarController : MonoBehaviour {
 		
 		if (PlayerPrefs.GetInt (stringSuccessStar) == 1) {
 			
-			TimeStar = levelChild.transform.GetChild (1);
-			TimeStar.gameObject.GetComponent<Image> ().enabled = true;
+			star = levelChild.transform.GetChild (1);
+			star.gameObject.GetComponent<Image> ().enabled = true;
 			
 		}
 		
 		
 		if (PlayerPrefs.GetInt (stringTimeStar) == 1) {
 			
-			TimeStar = levelChild.transform.GetChild (2);
-			TimeStar.gameObject.GetComponent<Image> ().enabled = true;
+			star = levelChild.transform.GetChild (2);
+			star.gameObject.GetComponent<Image> ().enabled = true;
 			
 		}
 		
 
 		if (PlayerPrefs.GetInt (stringShapeStar) == 1) {
 			
-			TimeStar = levelChild.transform.GetChild (3);
-			TimeStar.gameObject.GetComponent<Image> ().enabled = true;
+			star = levelChild.transform.GetChild (3);
+			star.gameObject.GetComponent<Image> ().enabled = true;
 			
 		}
 		

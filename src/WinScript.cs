@@ -35,7 +35,7 @@ public class WinScript : MonoBehaviour {
 	string timeLevel;
 	string successStar;
 	string timeStar;
-	string timeShape;
+	string shapeStar;
 	string levelReached;
 
 	public GameObject nextButton;
@@ -167,11 +167,11 @@ public class WinScript : MonoBehaviour {
 			PlayerPrefs.SetInt (timeStar, TimeStar);
 		}
 		
-		timeShape = "Shape_Star"+LevelManager.selectedLevelno +"";		
+		shapeStar = "Shape_Star"+LevelManager.selectedLevelno +"";		
 		
-		if (PlayerPrefs.GetInt (timeShape) < 1) {
+		if (PlayerPrefs.GetInt (shapeStar) < 1) {
 			
-			PlayerPrefs.SetInt (timeShape, ShapeStar);
+			PlayerPrefs.SetInt (shapeStar, ShapeStar);
 		}
 
 		print ("LevelCompleted In total "+PlayerPrefs.GetInt ("levelReached"));
